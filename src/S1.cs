@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class S1 : MonoBehaviour
+{
+    private TS1 tanS1;
+    private float xPos, yPos;
+    public bool S1Collider;
+    public Transform Target; 
+    // Use this for initialization
+    void Start()
+    {
+        tanS1 = FindObjectOfType<TS1>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Uses the same pixel-to-world mapping as Mouse: divide by 50, then subtract 7.5.
+        xPos = Input.mousePosition.x / 50 - 7.5f;
+        yPos = Input.mousePosition.y / 50 - 7.5f;
+        // Drags only while the button is held, the cursor is over the piece and the piece is not
+        // yet placed.
+        if (Input.GetMouseButton(0) && !tanS1.S1In && S1Collider)
+        {
+            transform.position = new Vector3(xPos, yPos, 0);
+        }
+        // Once placed, the piece snaps to Target on every frame.
+        if (tanS1.S1In)
+        {
+            transform.position = new Vector3(Target.position.x, Target.position.y, Target.position.z);
+        }
+    }
+}
