@@ -1,0 +1,64 @@
+// A plain stand-in for the Unity engine: the build list of scenes that the host fills, the loaded
+// scene's objects and the frame loop that sends the scripts Unity's messages. It is not Unity.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        public static readonly List<KeyValuePair<string, Action>> buildList = new List<KeyValuePair<string, Action>>();
+        public static readonly List<GameObject> objects = new List<GameObject>();
+        public static event Action<int, string> sceneLoaded;
+        internal static readonly List<Component> starting = new List<Component>();
+        internal static int pending = -1;
+
+        // Drops the old scene's objects and builds the scene at that index of the build list now.
+        public static void LoadScene(int index)
+        {
+            pending = -1;
+            objects.Clear();
+            starting.Clear();
+            Physics.touching.Clear();
+            Application.loadedLevel = index;
+            if (sceneLoaded != null)
+                sceneLoaded(index, buildList[index].Key);
+            buildList[index].Value();
+        }
+
+        // One frame: every Start that is due, FixedUpdate, the physics step, Update, and last a
+        // pending scene load.
+        public static void Frame(float deltaTime)
+        {
+            Time.deltaTime = deltaTime;
+            Input.NextFrame();
+            while (starting.Count > 0)
+            {
+                Component component = starting[0];
+                starting.RemoveAt(0);
+                Send(component, "Start");
+            }
+            SendAll("FixedUpdate");
+            Physics.Step(deltaTime);
+            SendAll("Update");
+            if (pending >= 0)
+                LoadScene(pending);
+        }
+
+        private static void SendAll(string message)
+        {
+            foreach (GameObject gameObject in objects.ToArray())
+                foreach (Component component in gameObject.components.ToArray())
+                    Send(component, message);
+        }
+
+        // Unity's message methods are private, so they are called by name.
+        internal static void Send(Component component, string message, params object[] args)
+        {
+            MethodInfo method = component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (method != null)
+                method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
+        }
+    }
+}
