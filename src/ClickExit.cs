@@ -22,6 +22,11 @@ public class ClickExit : MonoBehaviour
         {
             Application.Quit();
         });
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
         if (Input.GetKeyDown(KeyCode.Escape))
             Application.Quit();
     }

@@ -20,8 +20,6 @@ public class GameOver : MonoBehaviour
         {
             Application.Quit();
         });
-        if (Input.GetKeyDown(KeyCode.Escape))
-            Application.Quit();
 
     }
 
@@ -30,7 +28,7 @@ public class GameOver : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
-
+        if (Input.GetKeyDown(KeyCode.Escape))
+            Application.Quit();
     }
 }

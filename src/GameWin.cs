@@ -19,8 +19,13 @@ public class GameWin : MonoBehaviour
         {
             Application.Quit();
         });
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
         if (Input.GetKeyDown(KeyCode.Escape))
             Application.Quit();
-
     }
 }

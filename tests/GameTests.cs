@@ -49,6 +49,17 @@ public class GameTests
         Assert.EndsWith(printed, Play("load " + scene, "frames 1", "click " + button, "frames 1").Trim());
     }
 
+    [Theory]
+    [InlineData("Menu")]
+    [InlineData("Next")]
+    [InlineData("Game Win")]
+    [InlineData("mGame Over")]
+    [InlineData("Magic")]
+    public void EscapeQuits(string scene)
+    {
+        Assert.EndsWith("quit", Play("load " + scene, "frames 1", "down Escape", "frames 1").Trim());
+    }
+
     private static string Drag(int fromX, int fromY, int toX, int toY)
     {
         return Play("mouse " + fromX + " " + fromY, "down Mouse0", "frames 2", "mouse " + toX + " " + toY, "frames 2", "up Mouse0", "mouse 0 0", "frames 2");
