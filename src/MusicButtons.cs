@@ -45,6 +45,10 @@ public class MusicButtons : MonoBehaviour
             Debug.Log("I'm out");
             Application.Quit();
         });
+        RedB.onClick.AddListener(delegate { RedB_Click(RedB, EventArgs.Empty); });
+        GreenB.onClick.AddListener(delegate { GreenB_Click(GreenB, EventArgs.Empty); });
+        BlueB.onClick.AddListener(delegate { BlueB_Click(BlueB, EventArgs.Empty); });
+        YellowB.onClick.AddListener(delegate { YellowB_Click(YellowB, EventArgs.Empty); });
     }
     /// <summary>
     /// Each entry lights its button for 200 ms, then pauses 200 ms, so a pattern of 3 takes 1.2 s.
@@ -100,8 +104,8 @@ public class MusicButtons : MonoBehaviour
         testcorrect(3);
     }
     /// <summary>
-    /// A wrong press plays the error sound, clears the pattern, costs a life and restores the 600 s
-    /// timer.
+    /// A wrong press plays the error sound, starts and plays a new one-colour pattern, costs a life
+    /// and restores the 600 s timer.
     /// </summary>
     void testcorrect(int color)
     {
@@ -109,17 +113,25 @@ public class MusicButtons : MonoBehaviour
         {
             return;
         }
-        // A correct press only moves on to the next expected entry.
+        // A correct press moves on to the next expected entry. The whole pattern repeated grows it by
+        // one colour and plays it back from its first entry.
         if (pattern[onInList] == color)
         {
             onInList++;
+            if (onInList == pattern.Count)
+            {
+                pattern.Add(rand.Next(0, 4));
+                onInList = 0;
+                (new Thread(playBack)).Start();
+            }
         }
         else
         {
             sound.PlayOneShot(wrong, 1.0f);
             onInList = 0;
             pattern = new List<int>();
-            new Thread(playBack);
+            pattern.Add(rand.Next(0, 4));
+            (new Thread(playBack)).Start();
             Health.LIVES--;
             Health.timer = 600;
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -142,6 +144,46 @@ public class GameTests
         Assert.Equal(2, Find<Lives>().LIVES);
         Assert.Equal(198, player.position.x);
         Assert.InRange(Find<Lives>().timer, 69f, 70f);
+    }
+
+    // Watches the four colour buttons as a player does, until count flashes are seen or the time
+    // is up, and returns the flashed buttons' names in order.
+    private static List<string> Watch(int count, int milliseconds)
+    {
+        MusicButtons game = Find<MusicButtons>();
+        Button[] buttons = { game.RedB, game.GreenB, game.BlueB, game.YellowB };
+        List<string> flashes = new List<string>();
+        string lit = null;
+        DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+        while (flashes.Count < count && DateTime.Now < end)
+        {
+            Button now = Array.Find(buttons, button => !button.image.color.Equals(Color.white));
+            if (now != null && now.name != lit)
+                flashes.Add(now.name);
+            lit = now != null ? now.name : null;
+            Thread.Sleep(2);
+        }
+        return flashes;
+    }
+
+    [Fact]
+    public void MemoryGameIgnoresPressesDuringPlaybackGrowsAPatternRepeatedAndRestartsAfterAMistake()
+    {
+        Play("load Music", "frames 1");
+        Lives lives = Find<Lives>();
+        string first = Watch(1, 1000)[0];
+        string other = first == "RedB" ? "GreenB" : "RedB";
+        Assert.DoesNotContain("sound", Play("click " + other));
+        Thread.Sleep(500);
+        Play("click " + first);
+        Assert.Equal(3, lives.LIVES);
+        List<string> grown = Watch(2, 2000);
+        Assert.Equal(2, grown.Count);
+        Assert.Equal(first, grown[0]);
+        Thread.Sleep(500);
+        Assert.Contains("sound wrong", Play("click " + other));
+        Assert.Equal(2, lives.LIVES);
+        Assert.Single(Watch(2, 1000));
     }
 
     [Fact]
