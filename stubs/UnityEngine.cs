@@ -274,7 +274,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Space, Escape, UpArrow, DownArrow, RightArrow, LeftArrow, LeftControl, Mouse0
+        Space, Escape, UpArrow, DownArrow, RightArrow, LeftArrow, LeftControl, Mouse0
     }
 
     public static class Input
