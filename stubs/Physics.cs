@@ -29,7 +29,7 @@ namespace UnityEngine
     {
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
         {
-            foreach (Collider2D collider in Physics.All<Collider2D>())
+            foreach (Collider2D collider in SceneManager.All<Collider2D>())
             {
                 Vector3 centre = collider.transform.position;
                 float dx = Math.Max(Math.Abs(point.x - centre.x) - collider.size.x / 2, 0);
@@ -45,22 +45,12 @@ namespace UnityEngine
     {
         internal static readonly HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
 
-        internal static List<T> All<T>()
-        {
-            List<T> found = new List<T>();
-            foreach (GameObject gameObject in SceneManager.objects)
-                foreach (Component component in gameObject.components)
-                    if (component is T t)
-                        found.Add(t);
-            return found;
-        }
-
         internal static void Step(float deltaTime)
         {
-            foreach (Rigidbody2D body in All<Rigidbody2D>())
+            foreach (Rigidbody2D body in SceneManager.All<Rigidbody2D>())
                 Move(body, deltaTime);
-            Triggers(new List<Component>(All<Collider>()), "OnTrigger");
-            Triggers(new List<Component>(All<Collider2D>()), "OnTrigger", "2D");
+            Triggers(new List<Component>(SceneManager.All<Collider>()), "");
+            Triggers(new List<Component>(SceneManager.All<Collider2D>()), "2D");
         }
 
         // Adds gravity, moves the body by its velocity, and stops a body that falls onto the top
@@ -75,7 +65,7 @@ namespace UnityEngine
             position.x += body.velocity.x * deltaTime;
             position.y += body.velocity.y * deltaTime;
             if (own != null && body.velocity.y < 0)
-                foreach (Collider2D ground in All<Collider2D>())
+                foreach (Collider2D ground in SceneManager.All<Collider2D>())
                 {
                     Vector3 centre = ground.transform.position;
                     float top = centre.y + ground.size.y / 2;
@@ -91,7 +81,7 @@ namespace UnityEngine
 
         // A pair with a trigger that starts to overlap gets the Enter message on every script of
         // both objects, and one that stops overlapping gets the Exit message.
-        private static void Triggers(List<Component> colliders, string message, string suffix = "")
+        private static void Triggers(List<Component> colliders, string suffix)
         {
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -99,9 +89,9 @@ namespace UnityEngine
                     Component a = colliders[i], b = colliders[j];
                     bool now = (IsTrigger(a) || IsTrigger(b)) && Overlap(a, b);
                     if (now && touching.Add((a, b)))
-                        Tell(a, b, message + "Enter" + suffix);
+                        Tell(a, b, "OnTriggerEnter" + suffix);
                     else if (!now && touching.Remove((a, b)))
-                        Tell(a, b, message + "Exit" + suffix);
+                        Tell(a, b, "OnTriggerExit" + suffix);
                 }
         }
 

@@ -46,6 +46,17 @@ namespace UnityEngine.SceneManagement
                 LoadScene(pending);
         }
 
+        // Every component of type T in the loaded scene, in the order of its objects.
+        internal static List<T> All<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject gameObject in objects)
+                foreach (Component component in gameObject.components)
+                    if (component is T t)
+                        found.Add(t);
+            return found;
+        }
+
         private static void SendAll(string message)
         {
             foreach (GameObject gameObject in objects.ToArray())

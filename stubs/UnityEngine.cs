@@ -18,13 +18,8 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject gameObject in SceneManager.objects)
-            {
-                T found = gameObject.GetComponent<T>();
-                if (found is not null)
-                    return found;
-            }
-            return null;
+            List<T> found = SceneManager.All<T>();
+            return found.Count > 0 ? found[0] : null;
         }
 
         public static implicit operator bool(Object o)
