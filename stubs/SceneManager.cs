@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine: the build list of scenes that the host fills, the loaded
 // scene's objects and the frame loop that sends the scripts Unity's messages. It is not Unity.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -13,6 +14,8 @@ namespace UnityEngine.SceneManagement
         public static event Action<int, string> sceneLoaded;
         internal static readonly List<Component> starting = new List<Component>();
         internal static int pending = -1;
+        // Each running coroutine, with the time that it waits for.
+        internal static readonly Dictionary<IEnumerator, float> routines = new Dictionary<IEnumerator, float>();
 
         // Drops the old scene's objects and builds the scene at that index of the build list now.
         public static void LoadScene(int index)
@@ -20,6 +23,7 @@ namespace UnityEngine.SceneManagement
             pending = -1;
             objects.Clear();
             starting.Clear();
+            routines.Clear();
             Physics.touching.Clear();
             Application.loadedLevel = index;
             if (sceneLoaded != null)
@@ -27,11 +31,12 @@ namespace UnityEngine.SceneManagement
             buildList[index].Value();
         }
 
-        // One frame: every Start that is due, FixedUpdate, the physics step, Update, and last a
-        // pending scene load.
+        // One frame: every Start that is due, FixedUpdate, the physics step, Update, the coroutines
+        // whose wait is over, and last a pending scene load.
         public static void Frame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
+            Time.time += deltaTime;
             Input.NextFrame();
             while (starting.Count > 0)
             {
@@ -42,8 +47,19 @@ namespace UnityEngine.SceneManagement
             SendAll("FixedUpdate");
             Physics.Step(deltaTime);
             SendAll("Update");
+            foreach (KeyValuePair<IEnumerator, float> routine in new List<KeyValuePair<IEnumerator, float>>(routines))
+                if (Time.time >= routine.Value)
+                    Resume(routine.Key);
             if (pending >= 0)
                 LoadScene(pending);
+        }
+
+        // Runs a coroutine on to its next yield, where it waits for the seconds that it asks for.
+        internal static void Resume(IEnumerator routine)
+        {
+            routines.Remove(routine);
+            if (routine.MoveNext())
+                routines[routine] = Time.time + (routine.Current is WaitForSeconds wait ? wait.seconds : 0);
         }
 
         // Every component of type T in the loaded scene, in the order of its objects.

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine, written from what the game's scripts call: objects and
 // components, values, input, time and the application. It is not Unity.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 
@@ -109,6 +110,22 @@ namespace UnityEngine
         public static void print(object message)
         {
             Debug.Log(message);
+        }
+
+        // Runs the coroutine to its first yield now; the frame loop runs it on from there.
+        public void StartCoroutine(IEnumerator routine)
+        {
+            SceneManager.Resume(routine);
+        }
+    }
+
+    public class WaitForSeconds
+    {
+        public readonly float seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
         }
     }
 
@@ -252,6 +269,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        public static float time;
     }
 
     public static class Cursor
