@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -12,7 +11,6 @@ using UnityStandardAssets._2D;
 
 public static class Game
 {
-    public static bool realTime = true;
     private static bool quit;
 
     static Game()
@@ -152,11 +150,7 @@ public static class Game
                 break;
             case "frames":
                 for (int i = 0; i < int.Parse(rest) && !quit; i++)
-                {
                     SceneManager.Frame(0.02f);
-                    if (realTime)
-                        Thread.Sleep(20);
-                }
                 break;
             case "show":
                 foreach (GameObject gameObject in SceneManager.objects.ToArray())

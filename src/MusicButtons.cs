@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Threading;
+using System.Collections;
 using System;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -39,7 +39,7 @@ public class MusicButtons : MonoBehaviour
         print(pattern);
         // The pattern starts with one random colour. Next(0, 4) returns 0 to 3.
         pattern.Add(rand.Next(0, 4));
-        (new Thread(playBack)).Start();
+        StartCoroutine(playBack());
         Exit.onClick.AddListener(delegate
         {
             Debug.Log("I'm out");
@@ -53,7 +53,7 @@ public class MusicButtons : MonoBehaviour
     /// <summary>
     /// Each entry lights its button for 200 ms, then pauses 200 ms, so a pattern of 3 takes 1.2 s.
     /// </summary>
-    void playBack()
+    IEnumerator playBack()
     {
         playingBack = true;
         foreach (int i in pattern)
@@ -62,27 +62,27 @@ public class MusicButtons : MonoBehaviour
             {
                 case 0:
                     RedB.image.color = Color.red;
-                    Thread.Sleep(200);
+                    yield return new WaitForSeconds(0.2f);
                     RedB.image.color = Color.white;
                     break;
                 case 1:
                     GreenB.image.color = Color.green;
-                    Thread.Sleep(200);
+                    yield return new WaitForSeconds(0.2f);
                     GreenB.image.color = Color.white;
                     break;
                 case 2:
                     BlueB.image.color = Color.blue;
-                    Thread.Sleep(200);
+                    yield return new WaitForSeconds(0.2f);
                     BlueB.image.color = Color.white;
                     break;
                 case 3:
                     YellowB.image.color = Color.yellow;
-                    Thread.Sleep(200);
+                    yield return new WaitForSeconds(0.2f);
                     YellowB.image.color = Color.white;
                     break;
 
             }
-            Thread.Sleep(200);
+            yield return new WaitForSeconds(0.2f);
         }
         playingBack = false;
     }
@@ -122,7 +122,7 @@ public class MusicButtons : MonoBehaviour
             {
                 pattern.Add(rand.Next(0, 4));
                 onInList = 0;
-                (new Thread(playBack)).Start();
+                StartCoroutine(playBack());
             }
         }
         else
@@ -131,7 +131,7 @@ public class MusicButtons : MonoBehaviour
             onInList = 0;
             pattern = new List<int>();
             pattern.Add(rand.Next(0, 4));
-            (new Thread(playBack)).Start();
+            StartCoroutine(playBack());
             Health.LIVES--;
             Health.timer = 600;
         }

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine.SceneManagement
 {
@@ -16,10 +17,13 @@ namespace UnityEngine.SceneManagement
         internal static int pending = -1;
         // Each running coroutine, with the time that it waits for.
         internal static readonly Dictionary<IEnumerator, float> routines = new Dictionary<IEnumerator, float>();
+        // The thread that loads the scenes and runs the frames.
+        internal static Thread mainThread;
 
         // Drops the old scene's objects and builds the scene at that index of the build list now.
         public static void LoadScene(int index)
         {
+            mainThread = Thread.CurrentThread;
             pending = -1;
             objects.Clear();
             starting.Clear();
@@ -35,6 +39,7 @@ namespace UnityEngine.SceneManagement
         // whose wait is over, and last a pending scene load.
         public static void Frame(float deltaTime)
         {
+            mainThread = Thread.CurrentThread;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             Input.NextFrame();

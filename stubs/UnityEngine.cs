@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Threading;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -71,8 +72,11 @@ namespace UnityEngine
             return components.Find(type.IsInstanceOfType);
         }
 
+        // Like Unity's API, it answers on the main thread alone.
         public T GetComponent<T>()
         {
+            if (Thread.CurrentThread != SceneManager.mainThread)
+                throw new InvalidOperationException("GetComponent can only be called from the main thread.");
             foreach (Component component in components)
                 if (component is T found)
                     return found;

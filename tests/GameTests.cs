@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,7 +11,6 @@ public class GameTests
 {
     public GameTests()
     {
-        Game.realTime = false;
         Game.Start();
     }
 
@@ -146,44 +143,36 @@ public class GameTests
         Assert.InRange(Find<Lives>().timer, 69f, 70f);
     }
 
-    // Watches the four colour buttons as a player does, until count flashes are seen or the time
-    // is up, and returns the flashed buttons' names in order.
-    private static List<string> Watch(int count, int milliseconds)
+    // The colour button that the playback lights now, as a player sees it, or null.
+    private static string Lit()
     {
         MusicButtons game = Find<MusicButtons>();
-        Button[] buttons = { game.RedB, game.GreenB, game.BlueB, game.YellowB };
-        List<string> flashes = new List<string>();
-        string lit = null;
-        DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-        while (flashes.Count < count && DateTime.Now < end)
-        {
-            Button now = Array.Find(buttons, button => !button.image.color.Equals(Color.white));
-            if (now != null && now.name != lit)
-                flashes.Add(now.name);
-            lit = now != null ? now.name : null;
-            Thread.Sleep(2);
-        }
-        return flashes;
+        Button lit = Array.Find(new[] { game.RedB, game.GreenB, game.BlueB, game.YellowB }, button => !button.image.color.Equals(Color.white));
+        return lit != null ? lit.name : null;
     }
 
+    // A colour is lit for 10 frames, then all are dark for 10.
     [Fact]
     public void MemoryGameIgnoresPressesDuringPlaybackGrowsAPatternRepeatedAndRestartsAfterAMistake()
     {
         Play("load Music", "frames 1");
         Lives lives = Find<Lives>();
-        string first = Watch(1, 1000)[0];
+        string first = Lit();
         string other = first == "RedB" ? "GreenB" : "RedB";
         Assert.DoesNotContain("sound", Play("click " + other));
-        Thread.Sleep(500);
+        Play("frames 25");
+        Assert.Null(Lit());
         Play("click " + first);
         Assert.Equal(3, lives.LIVES);
-        List<string> grown = Watch(2, 2000);
-        Assert.Equal(2, grown.Count);
-        Assert.Equal(first, grown[0]);
-        Thread.Sleep(500);
+        Assert.Equal(first, Lit());
+        Play("frames 25");
+        Assert.NotNull(Lit());
+        Play("frames 20");
         Assert.Contains("sound wrong", Play("click " + other));
         Assert.Equal(2, lives.LIVES);
-        Assert.Single(Watch(2, 1000));
+        Assert.NotNull(Lit());
+        Play("frames 25");
+        Assert.Null(Lit());
     }
 
     [Fact]
