@@ -27,7 +27,7 @@ public class TB1 : MonoBehaviour
     {
         if (other.name == "B1")
         {
-            B1In = false; ;
+            B1In = false;
         }
     }
 

@@ -27,7 +27,7 @@ public class TB2 : MonoBehaviour
     {
         if (other.name == "B2")
         {
-            B2In = false; ;
+            B2In = false;
         }
     }
 

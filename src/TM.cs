@@ -27,7 +27,7 @@ public class TM : MonoBehaviour
     {
         if (other.name == "M")
         {
-            MIn = false; ;
+            MIn = false;
         }
     }
 

@@ -27,7 +27,7 @@ public class TS1 : MonoBehaviour
     {
         if (other.name == "S1")
         {
-            S1In = false; ;
+            S1In = false;
         }
     }
 

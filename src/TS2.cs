@@ -27,7 +27,7 @@ public class TS2 : MonoBehaviour
     {
         if (other.name == "S2")
         {
-            S2In = false; ;
+            S2In = false;
         }
     }
 

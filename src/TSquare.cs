@@ -28,7 +28,7 @@ public class TSquare : MonoBehaviour
     {
         if (other.name == "Square")
         {
-            squareIn = false; ;
+            squareIn = false;
         }
     }
 

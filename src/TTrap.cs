@@ -28,7 +28,7 @@ public class TTrap : MonoBehaviour
     {
         if (other.name == "Trap")
         {
-            trapIn = false; ;
+            trapIn = false;
         }
     }
 
